@@ -241,5 +241,7 @@ public class MainMenuScreen : GUIItemsManager
 	
 	void RemoveAds()
 	{
+		_RemoveAds.SetActive(false);
+		_RemoveAdsBg.SetActive(false);
 	}
 }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GUIItem : MonoBehaviour
+{
+	void OnMouseUpAsButton()
+	{
+		GetComponentInParent<GUIItemsManager>().OnSelectedEvent(this);
+	}
+}

@@ -1,0 +1,9 @@
+public class SampleClass
+{
+	public int Value;
+	
+	public SampleClass(int pValue)
+	{
+		Value = pValue;
+	}
+}
