@@ -4,10 +4,10 @@ using Xunit;
 public class GameTests : PlayTest
 {
 	// From the menu into a run, past its countdown.
-	string Begin()
+	void Begin()
 	{
 		Play.Start(1);
-		return Run("wait 3", "click Play", "wait 4.5");
+		Run("wait 3", "click Play", "wait 4.5");
 	}
 
 	static ObstacleCreationManager Obstacles
@@ -24,13 +24,13 @@ public class GameTests : PlayTest
 		Play.Start(1);
 		string lShown = Run("wait 3", "click Play", "wait 0.1");
 		Assert.Contains("text BestTime: 4.00  Sec", lShown);
-		Assert.Contains("obstacle MediumObstacle", lShown);
 		Assert.Matches("obstacle MediumObstacle. at \\(0.0, 0.0, 200.0\\)", lShown);
 		Assert.DoesNotContain("EasyObstacle", lShown);
 		Assert.Equal(2, Obstacles._targetList.Count);
 		Assert.Contains("[audio] countdown_3\naudio BackgroundMusic: music\ntext Timer: 0.00  Sec", Run("wait 1"));
 		Assert.Equal(GameManager.eGameState.NOT_STARTED, GameManager.instance._gameState);
-		Assert.Contains("[audio] go", Run("wait 3"));
+		Assert.Contains("[audio] go\naudio BackgroundMusic: music\ntext Timer: 0.", Run("wait 3"));
+		Assert.Contains("screen PauseButtonScreen", Play.Show());
 		Assert.Equal(GameManager.eGameState.RUNNING, GameManager.instance._gameState);
 		Assert.Contains("text Timer: 1.", Run("wait 1"));
 	}
@@ -150,6 +150,7 @@ public class GameTests : PlayTest
 		Run("hit EasyObstacle1", "wait 1", "click Home", "wait 0.4");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Contains("screen Loading", Play.Show());
+		Assert.Single(Host.Objects, o => o.name == "GameHandler");
 		string lLast = PlayerPrefs.GetFloat("Un_Easy_Last").ToString("f2");
 		Assert.Contains("text LastPlayed: " + lLast + " Sec", Run("wait 0.2"));
 	}

@@ -87,7 +87,8 @@ public class MenuTests : PlayTest
 		string lShown = Run("wait 3");
 		Assert.Contains("[device] Show_Banner_Bottom_Ads", lShown);
 		Assert.Contains("[device] Initialize", lShown);
-		Assert.Contains("Show_FullScreen_Ads", Run("background", "foreground"));
+		Assert.DoesNotContain("Show_FullScreen_Ads", Run("background"));
+		Assert.Contains("Show_FullScreen_Ads", Run("foreground"));
 		Assert.DoesNotContain("Show_FullScreen_Ads", Run("wait 50", "background", "foreground"));
 		Assert.Contains("Show_FullScreen_Ads", Run("wait 10", "background", "foreground"));
 		ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Deactivate;
