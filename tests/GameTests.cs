@@ -96,6 +96,8 @@ public class GameTests : PlayTest
 		Assert.Equal(GameManager.eGameState.GAMEOVER, GameManager.instance._gameState);
 		lShown = Run("wait 1");
 		Assert.True(PositionOf("Fire").y > 4);
+		AssertScriptFilesNamed("Fire");
+		AssertScriptFilesNamed("Explosion");
 		Assert.Contains("text Timer: " + PlayerPrefs.GetFloat("Un_Easy_Last").ToString("f2"), lShown);
 		Assert.DoesNotContain("effect", Run("wait 1.1"));
 	}

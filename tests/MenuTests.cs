@@ -112,6 +112,8 @@ public class MenuTests : PlayTest
 		Run("wait 0.5");
 		Assert.True(GameObject.Find("Play").transform.localPosition.y > 0);
 		Assert.True(GameObject.Find("B_Settings").transform.localScale.x > 1);
+		AssertScriptFilesNamed("Play");
+		AssertScriptFilesNamed("B_Settings");
 
 		Rect lView = GameObject.Find("Main Camera").GetComponent<Camera>().rect;
 		Assert.Equal(735f / 550 * 720 / 1280, lView.width, 4);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -35,5 +36,13 @@ public abstract class PlayTest : IDisposable
 	protected static Vector3 PositionOf(string pName)
 	{
 		return GameObject.Find(pName).transform.position;
+	}
+
+	// Unity attaches a script only from the file that bears its class's name.
+	protected static void AssertScriptFilesNamed(string pName, [CallerFilePath] string pTests = "")
+	{
+		string lAssets = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(pTests)), "001_Assets");
+		foreach (MonoBehaviour lScript in GameObject.Find(pName).GetComponents<MonoBehaviour>())
+			Assert.Single(Directory.GetFiles(lAssets, lScript.GetType().Name + ".cs", SearchOption.AllDirectories));
 	}
 }
