@@ -32,7 +32,7 @@ public class Controls : MonoBehaviour
 		GetComponent<Rigidbody>().velocity = Vector3.zero;
 	}
 	
-	public void OnGamaPause()
+	public void OnGamePause()
 	{
 		GetComponent<Rigidbody>().velocity = Vector3.zero;
 	}

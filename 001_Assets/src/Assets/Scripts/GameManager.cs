@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour
 	public void OnGamePause()
 	{
 		_gameState = eGameState.PAUSED;
-		_controls.OnGamaPause();
+		_controls.OnGamePause();
 	}
 	
 	public void OnGameResume()

@@ -70,7 +70,7 @@ public class MainMenuScreen : GUIItemsManager
 			SetPreviousButton(_PreviousTextureNormal, _PreviousTextureHover);
 		}
 		
-		DislayBesAndtLastScore();
+		DisplayBestAndLastScore();
 		
 		if(PlayerPrefs.GetInt("RemoveAds") == 1)
 		{
@@ -117,7 +117,7 @@ public class MainMenuScreen : GUIItemsManager
 			
 				SetPreviousButton(_PreviousTextureNormal, _PreviousTextureHover);
 			}
-			DislayBesAndtLastScore();
+			DisplayBestAndLastScore();
 		}
 		
 		else if(item.name == "Previous")
@@ -140,7 +140,7 @@ public class MainMenuScreen : GUIItemsManager
 				SetNextButton(_NextTextureNormal, _NextTextureHover);
 				
 			}
-			DislayBesAndtLastScore();
+			DisplayBestAndLastScore();
 		}
 		
 		else if(item.name =="B_Settings")
@@ -182,7 +182,7 @@ public class MainMenuScreen : GUIItemsManager
 		_PreviousButton._texDisabledState = (Texture2D)pHoverImage;
 	}
 	
-	void DislayBesAndtLastScore()
+	void DisplayBestAndLastScore()
 	{
 		_BestTimeText.text = PlayerPrefs.GetFloat(_BestKeys[mSelectedMode-1]).ToString("f2") + " Sec";
 		_LastPlayedText.text = PlayerPrefs.GetFloat(_LastPlayKeys[mSelectedMode-1]).ToString("f2") + " Sec";
