@@ -151,7 +151,7 @@ public class StatsManager : MonoBehaviour
 			_screenManager.LoadScreen("GameOverScreen");
 		}
 		
-		RattingPopUp();
+		RatingPopUp();
 		print((double)mfScoreInMiliSeconds);
 	}
 	
@@ -179,20 +179,19 @@ public class StatsManager : MonoBehaviour
 		
 	}
 	
-	void RattingPopUp()
+	void RatingPopUp()
 	{
 		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.RateApplication, string.Empty, null);
 	}
 	
-	public void ScoringTextEnableDisable(bool pbTextObject)
+	public void ScoringTextEnableDisable(bool pbEnable)
 	{
-		bool lbNotTextObject = true;
-		if(!pbTextObject)
+		if(!pbEnable)
 		{
 			_TotalCoinLabel.GetComponent<Renderer>().enabled = false;
 			_TotalCoinsText.GetComponent<Renderer>().enabled = false;
 		}
-		else if(pbTextObject == lbNotTextObject)
+		else
 		{
 			_TotalCoinLabel.GetComponent<Renderer>().enabled = true;
 			_TotalCoinsText.GetComponent<Renderer>().enabled = true;
