@@ -45,7 +45,7 @@ public class GameOverScreen : GUIItemsManager
 			_screenManager.LoadScreen("CountDown_3");
 			_CollisionManager.ResetCubePosition();
 			_StatsManager.Init();
-			ContinueManager.instance._RestartCoin = 10;
+			ContinueManager.instance._RestartCoin = ContinueManager.instance._RestartCoinStart;
 			ContinueManager.instance._CoinMultiplyer = 1;
 		}
 		
