@@ -42,12 +42,12 @@ public class TizenSampleApp : MonoBehaviour {
     
 	}
 
-	public void  printAllDetails(string a ,string  b, string c, string d)
+	public void  printAllDetails(string mcc ,string  mnc, string itemGroupId, string itemTypeCd)
 	{
-		Debug.Log("[UnityAppLOG]"+ a );
-		Debug.Log("[UnityAppLOG]"+b);
-		Debug.Log("[UnityAppLOG]"+c);
-		Debug.Log("[UnityAppLOG]"+d);
+		Debug.Log("[UnityAppLOG]"+ mcc );
+		Debug.Log("[UnityAppLOG]"+mnc);
+		Debug.Log("[UnityAppLOG]"+itemGroupId);
+		Debug.Log("[UnityAppLOG]"+itemTypeCd);
 	}
 
 	private void LogCheck(string log)
@@ -93,8 +93,8 @@ public class TizenSampleApp : MonoBehaviour {
 
 			if(response.RequestCode == RequestType.REQ_PURCHASE)
 			{
-				IAP_Purchase items = response.PurchaseOrder;
-				Debug.LogError("[UnityAppLOG]Purchased Item is "+items.ItemName);
+				IAP_Purchase purchase = response.PurchaseOrder;
+				Debug.LogError("[UnityAppLOG]Purchased Item is "+purchase.ItemName);
 			}
 			if(response.RequestCode == RequestType.REQ_NONE)
 			{
@@ -163,7 +163,7 @@ public class TizenSampleApp : MonoBehaviour {
    		button.interactable = true;
    	}
    
-   	IEnumerator MyMethod(Button button) 
+   	IEnumerator WaitAndReEnableButton(Button button) 
 	{
 		Debug.Log("[UnityAppLOG]Before Waiting 10 seconds");
 		yield return new WaitForSeconds(10);
@@ -178,7 +178,7 @@ public class TizenSampleApp : MonoBehaviour {
 		Debug.Log("[UnityAppLOG]Disabling button\n");
 		button.interactable = false;
 		Debug.Log("[UnityAppLOG]Fetching Mcc list\n");
-		StartCoroutine(MyMethod(button));
+		StartCoroutine(WaitAndReEnableButton(button));
 
 	}
     
@@ -191,7 +191,7 @@ public class TizenSampleApp : MonoBehaviour {
     	InputField mnPh  = mncPlaceholder.GetComponent<InputField>();
    		Text mnText = mnPh.placeholder.GetComponent<Text>();
 		mnText.text = "01";
-		StartCoroutine(MyMethod(button));
+		StartCoroutine(WaitAndReEnableButton(button));
 
 	}
 
@@ -237,7 +237,7 @@ public class TizenSampleApp : MonoBehaviour {
 		Debug.Log("[UnityAppLOG]Get Item List Button Pressed\n");
 		Debug.Log("[UnityAppLOG]Disabling button\n");
 		button.interactable = false;
-	  	StartCoroutine(MyMethod(button));
+	  	StartCoroutine(WaitAndReEnableButton(button));
   		GameObject buttonReEnable = GameObject.Find("Buy");
   		Button buyButton = buttonReEnable.GetComponent<Button>();
 		buyButton.interactable = true;
@@ -294,7 +294,7 @@ public class TizenSampleApp : MonoBehaviour {
 	{
 		storeObj.GetPurchasedItems(appReq);
 		button.interactable = false;
-    	StartCoroutine(MyMethod(button));
+    	StartCoroutine(WaitAndReEnableButton(button));
   		GameObject buttonReEnable = GameObject.Find("Buy");
   		Button buyButton = buttonReEnable.GetComponent<Button>();
 		buyButton.interactable = true;
@@ -316,7 +316,7 @@ public class TizenSampleApp : MonoBehaviour {
 		}		
 		storeObj.PurchaseItem(appReq);
      	button.interactable = false;
-    	StartCoroutine(MyMethod(button));
+    	StartCoroutine(WaitAndReEnableButton(button));
 	}
 	 
 }
